@@ -18,6 +18,7 @@ public class CountDown : MonoBehaviour
     void Update()
     {
         StartCoroutine(updateCoroutine());
+        BombDisposeTimer.activationTime = timeLeft;
         if (stop) return;
 
         timeLeft -= Time.deltaTime;

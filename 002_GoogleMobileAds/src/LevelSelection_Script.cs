@@ -102,4 +102,14 @@ public class LevelSelection_Script : MonoBehaviour
 		Tourni.SetActive(true);
 		SelectMode.SetActive(false);
 	}
+
+	/// <summary>
+	/// Tournament panel: saves the knockout round, 1 to 5, that Start_timer and LapSystem read.
+	/// </summary>
+	public void Round(int round)
+	{
+		PlayerPrefs.SetInt("round", round);
+		loading.SetActive(true);
+		Tourni.SetActive(false);
+	}
 }

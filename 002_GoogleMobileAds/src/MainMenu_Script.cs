@@ -59,6 +59,12 @@ public class MainMenu_Script : MonoBehaviour
 				Application.OpenURL(url);
 			                       }    
                 break;
+
+        case "Tilt":
+            // Switches the race controls between swipe tricks (1) and leaning the device (0),
+            // as Example reads them.
+            PlayerPrefs.SetInt("tilt", 1 - PlayerPrefs.GetInt("tilt"));
+            break;
 	}
 }
 	

@@ -44,6 +44,7 @@ public class PlayerAnimator : MonoBehaviour
 	void AudioSwitching()
 	{
 		rand = Random.Range(0,2);
+		StartCoroutine("AudioOneToAudioTwo");
 	}
 
 	/// <summary>

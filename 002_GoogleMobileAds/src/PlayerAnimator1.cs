@@ -37,7 +37,6 @@ public class PlayerAnimator1 : MonoBehaviour
 	void AudioSwitching()
 	{
 		rand = Random.Range(0,2);
-		// Unlike PlayerAnimator, this actually starts the mute coroutine.
 		StartCoroutine("AudioOneToAudioTwo");
 	}
 	

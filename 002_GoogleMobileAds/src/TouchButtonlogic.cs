@@ -25,12 +25,11 @@ using UnityEngine;
 					// Rises or falls at twice real time. Releasing from the 5 cap takes about 2.5
 					// s to reach 0.
 					timeGame -= Time.smoothDeltaTime*2;
-					// Overridden by the next check, since any value at 0.5 or below also gives 4.
-					// Above 3 speed keeps its last value, 12.
+					// At 0.5 or below the bike stops. Above 3 speed keeps its last value, 12.
 					if(timeGame <= 0.5f){
 						speed = 0f;
 					}
-					if(timeGame <= 0.7f){
+					else if(timeGame <= 0.7f){
 						speed = 4f;
 					}
 					else if(timeGame <= 1f){
@@ -53,7 +52,7 @@ using UnityEngine;
 					if(timeGame <= 0.5f){
 						speed = 0f;
 					}
-					if(timeGame <= 0.7f){
+					else if(timeGame <= 0.7f){
 						speed = 4f;
 					}
 					else if(timeGame <= 1f){
