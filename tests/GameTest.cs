@@ -32,6 +32,43 @@ public abstract class GameTest
         Console.SetOut(output);
     }
 
+    /// <summary>
+    /// From the menu to the rider selection.
+    /// </summary>
+    protected static void Riders()
+    {
+        EngineHost.Load("Menu");
+        Play("send MainMenu BtnController Play", "wait 1.1");
+    }
+
+    /// <summary>
+    /// On to the mode selection with the first rider.
+    /// </summary>
+    protected static void Modes()
+    {
+        Riders();
+        Play("send PlayerSelection BtnController Play", "wait 1.1");
+    }
+
+    /// <summary>
+    /// Into the race through the menus: the mode button, then the buttons of its next screen.
+    /// </summary>
+    protected static void Race(string mode, params string[] buttons)
+    {
+        Modes();
+        Play("send ModeSelection " + mode);
+        foreach (var button in buttons)
+        {
+            Play("send " + button);
+        }
+        Play("wait 2.1");
+    }
+
+    protected int Count(string text)
+    {
+        return output.ToString().Split(text).Length - 1;
+    }
+
     protected static void Play(params string[] lines)
     {
         foreach (var line in lines)

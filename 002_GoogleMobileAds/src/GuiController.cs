@@ -13,8 +13,9 @@ public class GuiController : MonoBehaviour
 
 	void Awake()
 	{
-		// The flags are static and outlive a scene, so each race starts with no result, and the
-		// swipe gestures start over from the left one.
+		// The flags and the time scale are static and outlive a scene, so each race starts running
+		// with no result, and the swipe gestures start over from the left one.
+		Time.timeScale = 1;
 		gameOver = false;
 		missionComplete = false;
 		pause = false;

@@ -111,6 +111,8 @@ namespace UnityEngine
             Time.time = 0;
             Time.timeScale = 1;
             Input.acceleration = Vector3.zero;
+            lastTouches = new Touch[0];
+            lastTapTime = -1;
             quit = false;
         }
 
