@@ -23,7 +23,7 @@ public abstract class GameTest
         {
             foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
             {
-                if (type.Namespace == null && !field.IsLiteral && !field.IsInitOnly && !type.IsGenericTypeDefinition)
+                if (type.Namespace == null && !field.IsLiteral && !field.IsInitOnly)
                 {
                     field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
                 }
