@@ -193,15 +193,13 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Nothing is drawn, so the GUI matrix only keeps the scale it was built with.
+    /// Nothing is drawn, so the GUI matrix holds nothing.
     /// </summary>
     public struct Matrix4x4
     {
-        public Vector3 scale;
-
         public static Matrix4x4 TRS(Vector3 position, Quaternion rotation, Vector3 scale)
         {
-            return new Matrix4x4 { scale = scale };
+            return new Matrix4x4();
         }
     }
 }
