@@ -11,9 +11,10 @@ namespace UnityEngine
     public static class EngineHost
     {
         /// <summary>
-        /// Seconds per frame; each frame runs one FixedUpdate, as at Unity's default fixed step.
+        /// Seconds per frame, 0.02 after Reset. FixedUpdate runs every Time.fixedDeltaTime of game
+        /// time, as in Unity: once a frame at this rate, and none, one or more at another.
         /// </summary>
-        public const float FrameTime = 0.02f;
+        public static float FrameTime = 0.02f;
 
         public static bool quit;
         internal static readonly List<GameObject> objects = new List<GameObject>();
@@ -26,6 +27,7 @@ namespace UnityEngine
         static bool building;
         static string nextScene;
         static int frame;
+        static float fixedTime;
         static Touch[] lastTouches = new Touch[0];
         static float lastTapTime = -1;
 
@@ -110,6 +112,8 @@ namespace UnityEngine
             doomed.Clear();
             Time.time = 0;
             Time.timeScale = 1;
+            FrameTime = 0.02f;
+            fixedTime = 0;
             Input.acceleration = Vector3.zero;
             lastTouches = new Touch[0];
             lastTapTime = -1;
@@ -127,7 +131,7 @@ namespace UnityEngine
         public static void Frame()
         {
             frame++;
-            Time.deltaTime = FrameTime * Time.timeScale;
+            Time.deltaTime = Time.smoothDeltaTime = FrameTime * Time.timeScale;
             Time.time += Time.deltaTime;
             foreach (var c in Components())
             {
@@ -141,7 +145,12 @@ namespace UnityEngine
                     }
                 }
             }
-            Each("FixedUpdate");
+            Time.deltaTime = Time.fixedDeltaTime;
+            for (fixedTime += Time.smoothDeltaTime; fixedTime > Time.fixedDeltaTime - 0.0001f; fixedTime -= Time.fixedDeltaTime)
+            {
+                Each("FixedUpdate");
+            }
+            Time.deltaTime = Time.smoothDeltaTime;
             Each("Update");
             RunRoutines();
             RunInvokes();

@@ -9,13 +9,13 @@ namespace UnityEngine
     public static class Time
     {
         public static float time { get; internal set; }
+        /// <summary>
+        /// The frame's time, or the fixed step's inside FixedUpdate.
+        /// </summary>
         public static float deltaTime { get; internal set; }
+        public static float smoothDeltaTime { get; internal set; }
+        public static float fixedDeltaTime = 0.02f;
         public static float timeScale = 1;
-
-        public static float smoothDeltaTime
-        {
-            get { return deltaTime; }
-        }
     }
 
     public enum TouchPhase
