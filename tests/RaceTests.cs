@@ -121,6 +121,30 @@ public class RaceTests : GameTest
         Assert.Equal(new[] { false, false, false, false, true }, rider.GetComponent<PlayerAnimator1>().buttonArray.Select(s => s.activeSelf));
     }
 
+    /// <summary>
+    /// 60 fixed steps of 0.02 s, ten of them after a tap and so boosted by speedAdded 0.002, whether
+    /// the frames come faster or slower than the steps.
+    /// </summary>
+    [Theory]
+    [InlineData(0.01f)]
+    [InlineData(0.04f)]
+    public void PedallingAndTheSplineRiderKeepTheirPaceAtAnyFrameRate(float frameTime)
+    {
+        EngineHost.FrameTime = frameTime;
+        EngineHost.Load("GamePlay");
+        Play("wait 4");
+        var pedal = Find("Player").GetComponent<PlayerAnimator>();
+        var rider = Find("SplineRider").GetComponent<PlayerAnimator1>();
+        float pedalStart = pedal.passedTime, riderStart = rider.passedTime;
+        for (int i = 0; i < 10; i++)
+        {
+            Play("tap");
+            EngineHost.Wait(0.12f - frameTime);
+        }
+        Assert.Equal(0.02f * (60 * 1 + 10 * 0.002f), pedal.passedTime - pedalStart, 3);
+        Assert.Equal(0.02f * (60 * 0.015f + 10 * 0.002f), rider.passedTime - riderStart, 5);
+    }
+
     [Fact]
     public void ComputerRidersRideWhileEnabledAndHoldStillWhileDisabled()
     {

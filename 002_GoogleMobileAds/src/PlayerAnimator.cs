@@ -29,6 +29,7 @@ public class PlayerAnimator : MonoBehaviour
     public float speedAdded = 1f;
 
 	int rand;
+	bool tapped;
 	public float counter;
 
     void Start()
@@ -73,20 +74,21 @@ public class PlayerAnimator : MonoBehaviour
 		
     void FixedUpdate()
     {
-		// GetMouseButtonDown is true only on the frame of the press, so when read in FixedUpdate a
-		// tap can be missed or counted on more than one physics step.
-		if (Input.GetMouseButtonDown (0)) 
+		// GetMouseButtonDown is true only on the frame of the press, so Update keeps the tap for
+		// the next physics step: a frame may run no step or several.
+		if (tapped) 
 		{
+			tapped = false;
 			SpeedBool = true;
-			// On a tap the boost goes inside the multiplier: smoothDeltaTime * (speed + speedAdded
+			// On a tap the boost goes inside the multiplier: fixedDeltaTime * (speed + speedAdded
 			// + speedSwap).
-			passedTime += Time.smoothDeltaTime * (speed + speedAdded + Example.speedSwap);
+			passedTime += Time.fixedDeltaTime * (speed + speedAdded + Example.speedSwap);
 		} 
 		else 
 		{
 			SpeedBool = false;
-			// Without a tap, speedSwap is added as-is, not scaled by time.
-			passedTime += Time.smoothDeltaTime * speed + Example.speedSwap;
+			// Without a tap, speedSwap is scaled by time as well.
+			passedTime += Time.fixedDeltaTime * (speed + Example.speedSwap);
 		}
 
         if(SpeedBool == true)
@@ -95,7 +97,7 @@ public class PlayerAnimator : MonoBehaviour
             // timeGame up to 1, so above 1 the last value is kept.
             if(timeGame <= 5f)
             { 
-              timeGame += Time.smoothDeltaTime * 2;
+              timeGame += Time.fixedDeltaTime * 2;
 
               // Worked example: timeGame 0.5 falls in the third band and gives 0.0035.
               if(timeGame <= 0.1f)
@@ -126,7 +128,7 @@ public class PlayerAnimator : MonoBehaviour
             // subtraction.
             if(timeGame >= 0f)
             { 
-              timeGame -= Time.smoothDeltaTime * 2;
+              timeGame -= Time.fixedDeltaTime * 2;
             }
 
             if(timeGame <= 0.1f)
@@ -157,6 +159,7 @@ public class PlayerAnimator : MonoBehaviour
 	{
 		if (Input.GetMouseButtonDown (0)) 
 		{
+			tapped = true;
 			// Each tap adds 13 * deltaTime, about 0.22 at 60 fps. Between taps the counter drains
 			// by 1 per second, so steady tapping is needed to fill the meter.
 			if (counter <= 11) 

@@ -23,6 +23,7 @@ public class PlayerAnimator1 : MonoBehaviour
 	public bool SpeedBool = false;
 	public float speedAdded = 1f;
 	int rand;
+	bool tapped;
 	public float counter;
 	
 	void Start()
@@ -64,22 +65,23 @@ public class PlayerAnimator1 : MonoBehaviour
 	{
 		// Wrapped before this step's increment, so the position lags the rotation by one step.
 		float wrappedTime = SplineUtils.WrapValue(passedTime, 0, 1, wrapMode);
-		if (Input.GetMouseButtonDown (0)) 
+		if (tapped) 
 		{
+			tapped = false;
 			SpeedBool = true;
-			passedTime += Time.smoothDeltaTime * (speed + speedAdded + Example.speedSwap);
+			passedTime += Time.fixedDeltaTime * (speed + speedAdded + Example.speedSwap);
 		} 
 		else 
 		{
 			SpeedBool = false;
-			passedTime += Time.smoothDeltaTime * speed + Example.speedSwap;
+			passedTime += Time.fixedDeltaTime * (speed + Example.speedSwap);
 		}
 		
 		if(SpeedBool == true)
 		{
 			if(timeGame <= 5f)
 			{ 
-				timeGame += Time.smoothDeltaTime * 2;
+				timeGame += Time.fixedDeltaTime * 2;
 				
 				if(timeGame <= 0.1f)
 				{
@@ -107,7 +109,7 @@ public class PlayerAnimator1 : MonoBehaviour
 		{
 			if(timeGame >= 0f)
 			{ 
-				timeGame -= Time.smoothDeltaTime * 2;
+				timeGame -= Time.fixedDeltaTime * 2;
 			}
 			
 			if(timeGame <= 0.1f)
@@ -143,6 +145,7 @@ public class PlayerAnimator1 : MonoBehaviour
 	{
 		if (Input.GetMouseButtonDown (0)) 
 		{
+			tapped = true;
 			// The counter is capped near 5 here, which matches the five meter states below.
 			if (counter <= 5) 
 			{
