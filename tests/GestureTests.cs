@@ -47,6 +47,13 @@ public class GestureTests : GameTest
         Assert.Contains("TAP 2", seen);
         Play("wait 1", "touch Began 5 5", "wait 0.5");
         Assert.Equal("TAP 1", seen[seen.Count - 1]);
+        seen.Clear();
+        Play("wait 1", "touch Began 5 5");
+        for (int i = 0; i < 50; i++)
+        {
+            Play("touch Stationary 5 5");
+        }
+        Assert.Equal(new[] { "TAP 1" }, seen);
     }
 
     [Fact]

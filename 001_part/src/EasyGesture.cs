@@ -66,7 +66,7 @@ public class EasyGesture: MonoBehaviour {
 		if (Input.touchCount == 0)
 			return;
 
-		if(taps != Input.GetTouch(0).tapCount)
+		if(Input.GetTouch(0).phase == TouchPhase.Began && taps != Input.GetTouch(0).tapCount)
 		{
 			if(IsInvoking("OnTap"))
 				CancelInvoke("OnTap");
