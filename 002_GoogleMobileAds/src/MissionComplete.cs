@@ -50,17 +50,17 @@ public class MissionComplete : MonoBehaviour
 		else if(PlayerPrefs.GetInt("SelectLevel") == 6)
 		{
 			missionCompleteBonus = 1500;
-			PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") +  missionCompleteBonus + (int)BombDisposeTimer.activationTime * 10);
+			PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") +  missionCompleteBonus + timeBonusMulti * 10);
 		}
 		else if(PlayerPrefs.GetInt("SelectLevel") == 7)
 		{
 			missionCompleteBonus = 2000;
-			PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") +  missionCompleteBonus + (int)BombDisposeTimer.activationTime * 10);
+			PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") +  missionCompleteBonus + timeBonusMulti * 10);
 		}
 		else if(PlayerPrefs.GetInt("SelectLevel") == 8)
 		{
 			missionCompleteBonus = 2000;
-			PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") + missionCompleteBonus + (int)BombDisposeTimer.activationTime * 10);
+			PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") + missionCompleteBonus + timeBonusMulti * 10);
 		}
 
 		// Level 8 is the last, so the counter stops there. The unlock key is built from the
